@@ -23,7 +23,7 @@ public static class Program
         GameObject a = Engine.Find(Word(1)), b = Engine.Find(Word(2));
         switch (Word(0))
         {
-            case "press" when Enum.TryParse(Word(1), out KeyCode key):
+            case "press" when Enum.TryParse(Word(1), out KeyCode key) && Enum.IsDefined(key):
                 Engine.Press(key);
                 break;
             case "click" when a != null:

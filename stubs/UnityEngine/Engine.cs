@@ -19,7 +19,7 @@ namespace UnityEngine
         public static readonly Dictionary<int, Action> Scenes = new();
         public static readonly List<GameObject> Objects = new();
         static readonly List<(MonoBehaviour target, string method, double due)> invokes = new();
-        static readonly List<(MonoBehaviour owner, IEnumerator routine, double due)> routines = new();
+        static readonly List<(IEnumerator routine, double due)> routines = new();
         static readonly HashSet<MonoBehaviour> started = new();
         static readonly List<(GameObject target, string method, object arg)> messages = new();
         static int frames;
@@ -75,7 +75,7 @@ namespace UnityEngine
             foreach (var i in invokes.Where(i => i.due <= time).OrderBy(i => i.due).ToList())
                 if (invokes.Remove(i)) Send(i.target, i.method);
             foreach (var r in routines.Where(r => r.due <= time).ToList())
-                if (routines.Remove(r)) Step(r.owner, r.routine);
+                if (routines.Remove(r)) Step(r.routine);
             Input.down.Clear();
             Input.click = false;
             time = ++frames * deltaTime;
@@ -107,9 +107,9 @@ namespace UnityEngine
         internal static void CancelInvoke(MonoBehaviour target) => invokes.RemoveAll(i => i.target == target);
 
         /// <summary>Runs a coroutine to its next yield and schedules the rest.</summary>
-        internal static void Step(MonoBehaviour owner, IEnumerator routine)
+        internal static void Step(IEnumerator routine)
         {
-            if (routine.MoveNext()) routines.Add((owner, routine, time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
+            if (routine.MoveNext()) routines.Add((routine, time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
         }
     }
 
@@ -121,7 +121,7 @@ namespace UnityEngine
 
     public class WaitForEndOfFrame { }
 
-    public enum KeyCode { None, Return, Escape, Space }
+    public enum KeyCode { Escape, Space }
 
     public static class Input
     {

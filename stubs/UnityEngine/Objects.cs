@@ -56,7 +56,7 @@ namespace UnityEngine
         public static void print(object message) => Console.WriteLine(message);
         public void Invoke(string methodName, float time) => Engine.Invoke(this, methodName, time);
         public void CancelInvoke() => Engine.CancelInvoke(this);
-        public void StartCoroutine(IEnumerator routine) => Engine.Step(this, routine);
+        public void StartCoroutine(IEnumerator routine) => Engine.Step(routine);
     }
 
     public class Transform : Component
