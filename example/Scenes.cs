@@ -74,10 +74,11 @@ public static class Scenes
 
     static void End()
     {
-        Text text;
-        CurrentScore current;
-        new GameObject("Current", text = new Text(), current = new CurrentScore { txt = text });
+        Text text = new Text();
+        var current = new CurrentScore { txt = text };
+        // Unity starts a scene's objects in no set order: the medal may start before the score.
         new GameObject("Medal", new SpriteRenderer(), new Medals { sprites = Four("medal"), score = current });
+        new GameObject("Current", text, current);
         new GameObject("Best", text = new Text(), new Highscore { txt = text });
         new GameObject("GameOver", new SpriteRenderer { sprite = S("game over") }, new GameOver());
         new GameObject("Replay", new Replay());

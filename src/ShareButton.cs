@@ -77,9 +77,11 @@ public class ShareButton : MonoBehaviour {
 
 	IEnumerator OnView()
 	{
-		// A 0.2 s delay gives the capture time to reach disk before ReadAllBytes.
+		// A 0.2 s delay gives the capture time to start; then it waits for the file before ReadAllBytes.
 		yield return new WaitForSeconds(0.2f);
 		Path_Name = System.IO.Path.Combine(Application.persistentDataPath, Screenshot_Name);
+		while (!File.Exists(Path_Name))
+			yield return null;
 		Bytes_File = System.IO.File.ReadAllBytes(Path_Name);
 		// The 2x2 size is a placeholder. LoadImage resizes it to the PNG, and later captures reuse
 		// it.
@@ -121,8 +123,10 @@ public class ShareButton : MonoBehaviour {
 		screenTexture.Apply();
 
 		byte[] dataToSave = screenTexture.EncodeToPNG();
-		// Uses the last capture's name, so that file is replaced with the current screen.
-		string destination = System.IO.Path.Combine(Application.persistentDataPath,Screenshot_Name);
+		Destroy(screenTexture);
+		// Uses the last capture's name, so that file is replaced with the current screen. Before any
+		// capture it uses Screenshot.png.
+		string destination = System.IO.Path.Combine(Application.persistentDataPath,Screenshot_Name ?? "Screenshot.png");
 		File.WriteAllBytes(destination, dataToSave);
 
 		// Intent calls run only on device. In the editor the PNG is just saved.
@@ -134,7 +138,7 @@ public class ShareButton : MonoBehaviour {
 			AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
 			AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse","file://" + destination);
 			intentObject.Call<AndroidJavaObject>("putExtra",intentClass.GetStatic<string>("EXTRA_STREAM"),uriObject);
-			intentObject.Call<AndroidJavaObject>("setType","image/jpeg");
+			intentObject.Call<AndroidJavaObject>("setType","image/png");
 			AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
 			currentActivity.Call("startActivity",intentObject);

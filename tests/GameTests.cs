@@ -246,6 +246,7 @@ public class GameTests
     public void ShareWritesTheScreenAndStartsOneIntent()
     {
         Array.ForEach(Screenshots(), File.Delete);
+        Assert.Contains("Screenshot.png)).setType(image/png)", Play(3, "call Share OnShare"));
         Play(3, "call Share OnCapture", "wait 0.25");
         string file = Assert.Single(Screenshots());
         File.Delete(file);
@@ -258,7 +259,7 @@ public class GameTests
         });
         Assert.True(File.Exists(file));
         string intent = Assert.Single(output.Split('\n', StringSplitOptions.RemoveEmptyEntries), l => l.Contains("startActivity"));
-        Assert.Contains($"setAction(android.content.Intent.ACTION_SEND).putExtra(android.content.Intent.EXTRA_STREAM, android.net.Uri.parse(file://{file})).setType(image/jpeg)", intent);
+        Assert.Contains($"setAction(android.content.Intent.ACTION_SEND).putExtra(android.content.Intent.EXTRA_STREAM, android.net.Uri.parse(file://{file})).setType(image/png)", intent);
         Assert.NotEqual("", Draw());
         Assert.Contains("startActivity", Type("call Share OnFacebook"));
         Assert.Equal("", Draw());

@@ -10,6 +10,9 @@ namespace UnityEngine
     public class Object
     {
         public string name;
+
+        /// <summary>Nothing is held outside the managed heap here, so nothing is left to release.</summary>
+        public static void Destroy(Object obj) { }
     }
 
     public class GameObject : Object
