@@ -10,7 +10,7 @@ public class Background : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 
-        spriteRenderer = GetComponent<Renderer>() as SpriteRenderer;
+        spriteRenderer = GetComponent<SpriteRenderer>();
 
         // Integer Random.Range excludes 4, giving 0 to 3, so sprites needs four entries.
         number = Random.Range(0, 4);

@@ -12,7 +12,7 @@ public class CircleMenu : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         temp = gameObject;
-        spriteRenderer = GetComponent<Renderer>() as SpriteRenderer;
+        spriteRenderer = GetComponent<SpriteRenderer>();
         spriteRenderer.sprite = Circle;
 	}
 	
