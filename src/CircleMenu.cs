@@ -7,11 +7,9 @@ public class CircleMenu : MonoBehaviour {
     public Sprite Circle;
     public Sprite Square;
     public Sprite Square1;
-    GameObject temp;
 
 	// Use this for initialization
 	void Start () {
-        temp = gameObject;
         spriteRenderer = GetComponent<SpriteRenderer>();
         spriteRenderer.sprite = Circle;
 	}
@@ -23,7 +21,6 @@ public class CircleMenu : MonoBehaviour {
         transform.Rotate(Vector3.back * speed * 3);
 
         if (Input.anyKeyDown){
-        temp = gameObject;
 
         // The sprite changes only on a key press; Level values outside 1 to 3 keep the current
         // sprite.
