@@ -9,7 +9,7 @@ public class Foodplacer : MonoBehaviour {
 	private int count;
 	public int score;
 	SpriteRenderer spriteRenderer;
-	Sprite temp;
+	Sprite foodSprite;
 	public bool isUp, isDown;
 	public bool select;
 	public Foodplacer placer;
@@ -18,7 +18,7 @@ public class Foodplacer : MonoBehaviour {
 	void Awake () 
 	{
 		spriteRenderer=GetComponent<SpriteRenderer>();
-		temp = spriteRenderer.sprite;
+		foodSprite = spriteRenderer.sprite;
 		isUp=true;
 		isDown=false;
 		// Marking one of the pair as select hides it at start, so play begins with only the
@@ -55,12 +55,12 @@ public class Foodplacer : MonoBehaviour {
 		if(isUp)
 		{
 			spriteRenderer.sprite=null;
-			placer.spriteRenderer.sprite=temp;
+			placer.spriteRenderer.sprite=foodSprite;
 		}
 		else if(isDown)
 		{
 			spriteRenderer.sprite=null;
-			placer.spriteRenderer.sprite=temp;
+			placer.spriteRenderer.sprite=foodSprite;
 		}
 	}
 }
