@@ -9,7 +9,7 @@ using Xunit;
 // The engine's stand-in keeps its state in statics.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The game's jobs, played through the example's scenes and typed commands.</summary>
+/// <summary>What the game does, played through the example's scenes and typed commands.</summary>
 public class GameTests
 {
     static GameTests() => Scenes.Register();
